@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace SkuGenerator
+{
+    public partial class App : Application
+    {
+    }
+}
