@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace SkuGenerator
+{
+    public partial class GroupWindow : Window
+    {
+        public GroupWindow()
+        {
+            InitializeComponent();
+        }
+    }
+}
