@@ -454,10 +454,9 @@ namespace SkuGenerator.ModelViews
             int startNumber = this.StartNumber;
             var skuResult = "";
 
-            // EndNumber is used as a count of sequence numbers, not a last value: StartNumber 1
-            // and EndNumber 1000 give numbers 1 to 1000, and each number repeats for every
-            // combination.
-            for (int i = 0; i < this.EndNumber; i++)
+            // The numbers run from StartNumber to EndNumber, both included, and each number
+            // repeats for every combination.
+            for (int i = 0; i <= this.EndNumber - startNumber; i++)
             {
                 var currentSequence = startNumber + i;
                 foreach (var group in groupSkus)
