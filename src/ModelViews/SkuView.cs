@@ -177,6 +177,11 @@ namespace SkuGenerator.ModelViews
 
         private void RemoveGroupAction()
         {
+            if (SelectedGroup == null)
+            {
+                return;
+            }
+
             // Items of the removed group also leave the selected-item list so they are not shown
             // after their group is gone.
             foreach (var item in SelectedGroup.SkuItems)
