@@ -405,15 +405,20 @@ namespace SkuGenerator.ModelViews
                 return;
             }
 
+            // The item goes into the group chosen in the dropdown, matched by name; with no
+            // dropdown group, or no stored group of that name, nothing is stored.
+            var groupEntity = DropdownGroup == null ? null : _skuGroupList.FirstOrDefault(x => x.Name == DropdownGroup.Name);
+            if (groupEntity == null)
+            {
+                return;
+            }
+
             var item = new SkuItem()
             {
                 FullName = SelectedSkuItem.FullName,
                 ShortName = SelectedSkuItem.ShortName,
             };
             _mainSkuItems.Add(item);
-            // The item goes into the group chosen in the dropdown, matched by name; DropdownGroup
-            // must be set and must match a stored group.
-            var groupEntity = _skuGroupList.FirstOrDefault(x => x.Name == DropdownGroup.Name);
             groupEntity.SkuItems.Add(item);
 
             SelectedSkuItem.FullName = null;
