@@ -455,6 +455,13 @@ namespace SkuGenerator.ModelViews
 
         private void GenerateCodeAction()
         {
+            // With no group the product is one empty combination, which has no short names to
+            // join, so nothing is generated.
+            if (this.SkuGroupList.Count == 0)
+            {
+                return;
+            }
+
             // One combination per way of picking an item from each group, so the number of codes
             // grows as the product of the group sizes.
             var groupSkus = this.SkuGroupList.Select(x => x.SkuItems).ToArray().CartesianProduct();
