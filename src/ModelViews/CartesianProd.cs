@@ -13,20 +13,20 @@ namespace SkuGenerator.ModelViews
         {
             // Seeded with one empty sequence so the first group extends it; with no groups at all
             // the result is that single empty combination.
-            IEnumerable<IEnumerable<T>> emptyProduct =
+            IEnumerable<IEnumerable<T>> product =
               new[] { Enumerable.Empty<T>() };
-            foreach (var localSequence in sequences)
+            foreach (var sequence in sequences)
             {
                 // Each pass pairs every partial combination with every item of the next group, so
                 // two groups of 2 and 3 items give 6 combinations. Evaluation is deferred, and
                 // enumerating the result again re-reads the current group contents.
-                emptyProduct =
-                  emptyProduct.SelectMany(
-                    _ => localSequence,
-                    (sequences2, item) => sequences2.Concat(new[] { item })
+                product =
+                  product.SelectMany(
+                    _ => sequence,
+                    (combination, item) => combination.Concat(new[] { item })
                     );
             }
-            return emptyProduct;
+            return product;
         }
     }
 
