@@ -212,14 +212,14 @@ namespace SkuGenerator.ModelViews
         {
             if (SelectedSkuItem != null)
             {
-                foreach (var item in _skuGroupList)
+                foreach (var group in _skuGroupList)
                 {
                     // Items are matched by ShortName, so an item with the same short name is
                     // removed from every group holding one.
-                    var entity = item.SkuItems.FirstOrDefault(x => x.ShortName == this.SelectedSkuItem.ShortName);
+                    var entity = group.SkuItems.FirstOrDefault(x => x.ShortName == this.SelectedSkuItem.ShortName);
                     if (entity != null)
                     {
-                        item.SkuItems.Remove(item.SkuItems.FirstOrDefault(x => x.ShortName == this.SelectedSkuItem.ShortName));
+                        group.SkuItems.Remove(entity);
                         _mainSkuItems.Remove(SelectedSkuItem);
                     }
                 }
@@ -464,7 +464,7 @@ namespace SkuGenerator.ModelViews
 
             // One combination per way of picking an item from each group, so the number of codes
             // grows as the product of the group sizes.
-            var groupSkus = this.SkuGroupList.Select(x => x.SkuItems).ToArray().CartesianProduct();
+            var combinations = this.SkuGroupList.Select(x => x.SkuItems).ToArray().CartesianProduct();
 
             string connectSymbol = this.SelectedSymbol.Code;//符号
 
@@ -476,11 +476,11 @@ namespace SkuGenerator.ModelViews
             for (int i = 0; i <= this.EndNumber - startNumber; i++)
             {
                 var currentSequence = startNumber + i;
-                foreach (var group in groupSkus)
+                foreach (var combination in combinations)
                 {
                     // Short names are joined with the symbol, so items "red" and "xl" with "-"
                     // give "red-xl".
-                    var sku = group.Aggregate((prev, next) => new SkuItem() { ShortName = prev.ShortName + connectSymbol + next.ShortName });
+                    var sku = combination.Aggregate((prev, next) => new SkuItem() { ShortName = prev.ShortName + connectSymbol + next.ShortName });
 
                     if (this.StartPos)
                     {
