@@ -29,11 +29,11 @@ namespace SkuGenerator
 
         public void AddItem()
         {
-            var addGroupWindow = new ItemWindow();
-            addGroupWindow.Owner = this;
-            addGroupWindow.DataContext = this.DataContext;
+            var addItemWindow = new ItemWindow();
+            addItemWindow.Owner = this;
+            addItemWindow.DataContext = this.DataContext;
 
-            addGroupWindow.ShowDialog();
+            addItemWindow.ShowDialog();
         }
     }
 }
