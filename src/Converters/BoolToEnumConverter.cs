@@ -26,7 +26,7 @@ namespace SkuGenerator.Converters
         }
 
         public object ConvertBack(object value, Type targetType, object parameter,
-                  System.Globalization.CultureInfo culture)
+                  CultureInfo culture)
         {
             var param = bool.Parse(parameter.ToString());
 

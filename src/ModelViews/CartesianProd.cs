@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 
 namespace SkuGenerator.ModelViews
@@ -91,9 +92,9 @@ namespace SkuGenerator.ModelViews
             }
         }
 
-        private System.Collections.ObjectModel.ObservableCollection<SkuItem> _skuItems = new System.Collections.ObjectModel.ObservableCollection<SkuItem>();
+        private ObservableCollection<SkuItem> _skuItems = new ObservableCollection<SkuItem>();
 
-        public System.Collections.ObjectModel.ObservableCollection<SkuItem> SkuItems
+        public ObservableCollection<SkuItem> SkuItems
         {
             get
             {

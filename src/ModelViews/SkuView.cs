@@ -1,5 +1,4 @@
 using SkuGenerator.Commands;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.IO;
